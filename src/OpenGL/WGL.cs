@@ -87,6 +87,26 @@ namespace OpenGL {
             if (ref_uint_RC == 0) { MessageBox(0, "Failed to create OpenGL Rendering Context (RC)", "WGL.DemoInitOpenGL() : ERROR", MB_OK); }
         }
         //************************************************
+        public unsafe static void DemoCreateRenderingContext(ref uint ref_uint_DC, ref uint ref_uint_RC) {
+            ref_uint_RC = 0;
+            // Draw to the window with OpenGL, double buffered, RGBA, with a depth buffer for the
+            // depth test of the scene
+            PIXELFORMATDESCRIPTOR pfd = new PIXELFORMATDESCRIPTOR();
+            pfd.nSize = (ushort)sizeof(PIXELFORMATDESCRIPTOR);
+            pfd.nVersion = 1;
+            pfd.dwFlags = PFD_DRAW_TO_WINDOW | PFD_SUPPORT_OPENGL | PFD_DOUBLEBUFFER;
+            pfd.iPixelType = (byte)PFD_TYPE_RGBA;
+            pfd.cColorBits = 24;
+            pfd.cDepthBits = 16;
+            pfd.iLayerType = (byte)PFD_MAIN_PLANE;
+            int int_PixelFormat = ChoosePixelFormat(ref_uint_DC, &pfd);
+            if (int_PixelFormat == 0 || SetPixelFormat(ref_uint_DC, int_PixelFormat, &pfd) == 0) { return; }
+            uint uint_RC = wglCreateContext(ref_uint_DC);
+            if (uint_RC == 0) { return; }
+            if (wglMakeCurrent(ref_uint_DC, uint_RC) == 0) { wglDeleteContext(uint_RC); return; }
+            ref_uint_RC = uint_RC;
+        }
+        //************************************************
         public unsafe static void DemoOpenGLDraw(int int_WindowWidth, int int_WindowHeight, uint uint_DC)
         {
             int i;
