@@ -3,7 +3,7 @@
  * wglMakeCurrent, wglDeleteContext and wglSwapBuffers, done with X11 and GLX. The <dllmap>
  * entries of App.config send those calls here. A DC is the X window id that Mono gives as a
  * control's handle, a pixel format the id of that window's own visual, and an RC the number
- * of a GLX context in the table below. */
+ * of a GLX context in the table below. glViewport comes here too (see ClientViewport). */
 #include <stdio.h>
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>
@@ -96,4 +96,22 @@ unsigned int wglSwapBuffers(unsigned int hdc) {
     if (!glXGetCurrentContext()) return 0;
     glXSwapBuffers(display, hdc);
     return 1;
+}
+
+/* Mono makes a form's client X window taller than the part of it that shows, which its parent
+ * clips at the bottom, and GL counts a viewport from the drawable's bottom edge. The program's
+ * glViewport is moved up by the hidden rows, so that it stands on the client area, as in a
+ * Win32 DC. */
+void ClientViewport(int x, int y, int width, int height) {
+    Window root, parent, *children = NULL;
+    unsigned int count, w, h, parent_w, parent_h, border, depth;
+    int cx, cy, px, py;
+    GLXDrawable drawable = glXGetCurrentDrawable();
+    if (drawable && XGetGeometry(display, drawable, &root, &cx, &cy, &w, &h, &border, &depth)
+        && XQueryTree(display, drawable, &root, &parent, &children, &count)
+        && XGetGeometry(display, parent, &root, &px, &py, &parent_w, &parent_h, &border, &depth)
+        && cy + (int)h > (int)parent_h)
+        y += cy + (int)h - (int)parent_h;
+    if (children) XFree(children);
+    glViewport(x, y, width, height);
 }
