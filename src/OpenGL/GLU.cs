@@ -11,6 +11,8 @@ namespace OpenGL {
         [DllImport("glu32")]
         public unsafe extern static void gluQuadricDrawStyle(void* quad, uint draw);
         [DllImport("glu32")]
+        public unsafe extern static void gluDeleteQuadric(void* quad);
+        [DllImport("glu32")]
         public unsafe extern static void gluSphere(void* quad, double radius, int slices, int stacks);
     }
 }

@@ -219,6 +219,7 @@ namespace OpenGL {
             GLU.gluQuadricDrawStyle(q, GLU.GLU_FILL);
             GL.glColor4d(0.5, 0.5, 0.5, 0.2);
             GLU.gluSphere(q, 50, 16, 16);
+            GLU.gluDeleteQuadric(q);
             GL.glPopMatrix();
             GL.glTranslatef(100, -50, 80);
             // A rate of 1.11 spins this star ten times faster than the 0.11 rate about x.
