@@ -113,8 +113,8 @@ namespace OpenGL {
             float f;
             // The clock wraps every 120 s. Each rate times 36000 is a whole number of turns (0.11
             // gives 11 × 360, 1.11 gives 111 × 360), so the wrap shows no jump.
-            i = (System.Environment.TickCount % 120000);
-            f = (float)((0.3f) * i);
+            i = System.Environment.TickCount % 120000;
+            f = 0.3f * i;
             // A zero size would give an empty viewport and a division by zero in the aspect ratio
             // below.
             if (int_WindowWidth <= 0) { int_WindowWidth = 1; }
@@ -132,7 +132,7 @@ namespace OpenGL {
             GL.glLoadIdentity();
             // The near and far planes of 1 and 1000 must enclose the scene, which is pushed 600
             // units away.
-            GLU.gluPerspective(60d, ((double)int_WindowWidth) / ((double)int_WindowHeight), 1d, 1000d);
+            GLU.gluPerspective(60d, (double)int_WindowWidth / int_WindowHeight, 1d, 1000d);
             GL.glMatrixMode(GL.GL_MODELVIEW);
             GL.glLoadIdentity();
             GL.glTranslatef(0f, 0f, -600.0f);
